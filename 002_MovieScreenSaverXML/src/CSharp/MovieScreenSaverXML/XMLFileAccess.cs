@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Xml;
 using System.Windows.Forms;
 
@@ -32,7 +33,10 @@ namespace MovieScreenSaverXML
 			XmlDocument doc = new XmlDocument();
 
 			//xmlファイルの読み込み
-			doc.Load(this.programPath + this.xmlName);
+			using(FileStream stream = File.OpenRead(this.programPath + this.xmlName))
+			{
+				doc.Load(stream);
+			}
 
 			//xmlファイルの先頭(ルート)を取得する
 			XmlNode rootNode = doc.DocumentElement; 

@@ -459,10 +459,10 @@ namespace MovieScreenSaverForm
             videoGroup[videoCnt].Controls.Add(endLabel[videoCnt]);
             videoGroup[videoCnt].Controls.Add(volumeLabel[videoCnt]);
             videoGroup[videoCnt].Controls.Add(speedLabel[videoCnt]);
-            videoGroup[videoCnt].Controls.Add(startMin[videoCnt]);
             videoGroup[videoCnt].Controls.Add(startSec[videoCnt]);
-            videoGroup[videoCnt].Controls.Add(endMin[videoCnt]);
+            videoGroup[videoCnt].Controls.Add(startMin[videoCnt]);
             videoGroup[videoCnt].Controls.Add(endSec[videoCnt]);
+            videoGroup[videoCnt].Controls.Add(endMin[videoCnt]);
             videoGroup[videoCnt].Controls.Add(volume[videoCnt]);
             videoGroup[videoCnt].Controls.Add(speed[videoCnt]);
             videoGroup[videoCnt].Controls.Add(videoPath[videoCnt]);
