@@ -189,6 +189,39 @@ namespace MovieScreenSaverForm.Tests
             }
         }
 
+        [Fact]
+        public void Preview_full_screen_starts_the_screen_saver()
+        {
+            using (MainForm form = Open())
+            {
+                Menu(form, "プレビュー", "全画面");
+                Assert.Contains("started /MovieScreenSaver.scr", StandInLog());
+            }
+        }
+
+        [Fact]
+        public void Preview_child_window_starts_the_child_window_screen_saver()
+        {
+            using (MainForm form = Open())
+            {
+                Menu(form, "プレビュー", "子画面");
+                Assert.Contains("started /MovieScreenSaver/ChildWindowMovieScreenSaver.exe", StandInLog());
+            }
+        }
+
+        /// <summary>
+        /// スクリーンセーバーの代役（stubs/）が作業フォルダに書く行を待って読む
+        /// </summary>
+        static string StandInLog()
+        {
+            for (int i = 0; i < 100 && !File.Exists("preview.log"); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            System.Threading.Thread.Sleep(100);
+            return File.ReadAllText("preview.log");
+        }
+
         /// <summary>
         /// 設定画面を開く（Load イベントで設定ファイルを読み込む）
         /// </summary>
