@@ -186,6 +186,12 @@ namespace MovieScreenSaverForm.Tests
                 Assert.Equal("Bold", Box(form, "fontStyle0").Text);
                 Assert.Equal(System.Drawing.Color.Green.ToArgb(), Box(form, "fontColor0").BackColor.ToArgb());
                 Assert.Equal(System.Drawing.Color.Red.ToArgb(), Box(form, "bgColor0").BackColor.ToArgb());
+
+                //キャンセルでは何も変わらない
+                string[] before = Fields(form);
+                Answer(fontDialog => ButtonOf(fontDialog, "Cancel").PerformClick(), colorDialog => ButtonOf(colorDialog, "Cancel").PerformClick());
+                ((Button)Box(form, "teropFormBtn0")).PerformClick();
+                Assert.Equal(before, Fields(form));
             }
         }
 
