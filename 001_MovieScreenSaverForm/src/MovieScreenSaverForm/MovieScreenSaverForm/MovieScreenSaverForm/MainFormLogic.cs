@@ -27,7 +27,7 @@ namespace MovieScreenSaverForm
             }
             catch (IOException)
             {
-                XMLvideoPath = new string[0][];
+                //設定ファイルがまだ無ければ、項目なしのまま
             }
         }
 
