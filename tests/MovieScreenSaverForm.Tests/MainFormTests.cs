@@ -14,20 +14,27 @@ namespace MovieScreenSaverForm.Tests
     /// </summary>
     public class MainFormTests : IDisposable
     {
-        //Mono では ProgramFiles が空なので、設定ファイルは作業フォルダのこの名前のファイルになる
-        const string SettingFile = "\\MovieScreenSaver\\MovieScreenSaverSetting.xml";
-
         readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         readonly string startFolder = Directory.GetCurrentDirectory();
+        readonly string startConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 
         public MainFormTests()
         {
             Directory.CreateDirectory(folder);
             Directory.SetCurrentDirectory(folder);
+            //Mono の ApplicationData はこの変数のフォルダになるので、設定ファイルもテストのフォルダに置く
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
+        }
+
+        //ユーザーのアプリケーションデータにある設定ファイル(Mono では \ がファイル名の一部になる)
+        static string SettingFile
+        {
+            get { return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\MovieScreenSaver\\MovieScreenSaverSetting.xml"; }
         }
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", startConfig);
             Directory.SetCurrentDirectory(startFolder);
             Directory.Delete(folder, true);
         }

@@ -13,7 +13,7 @@ namespace MovieScreenSaverXML
 	{
 		private XmlTextWriter writer;
 
-		private string programPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + "\\MovieScreenSaver\\";
+		private string programPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\MovieScreenSaver\\";
 		private string xmlName = "MovieScreenSaverSetting.xml";
 
 		public XmlFileAccess()
@@ -137,6 +137,9 @@ namespace MovieScreenSaverXML
 		/// </summary>
 		public void readXml()
 		{	
+			//初めて保存するときは、ユーザーのアプリケーションデータに保存先フォルダを作る
+			Directory.CreateDirectory(this.programPath);
+
 			//XMLファイル
 			writer = new XmlTextWriter(this.programPath + this.xmlName, System.Text.Encoding.GetEncoding(932));
 			writer.Formatting = Formatting.Indented;
