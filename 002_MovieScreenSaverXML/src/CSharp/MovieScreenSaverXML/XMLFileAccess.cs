@@ -177,11 +177,11 @@ namespace MovieScreenSaverXML
 			string strSpeed = "1";
 
 			//GroupBoxのTextBoxに入力されている値を変数に代入
-			foreach(Control myContell in gb.Controls)
+			foreach(Control myControl in gb.Controls)
 			{
-				if(myContell.GetType().ToString() == "System.Windows.Forms.TextBox")
+				if(myControl.GetType().ToString() == "System.Windows.Forms.TextBox")
 				{
-					TextBox tempTextBox = (TextBox)myContell;		
+					TextBox tempTextBox = (TextBox)myControl;		
 					if(tempTextBox.Name.Length > 5 && tempTextBox.Name.Substring(0, 5) == "speed"){
 						try{
 							int.Parse(tempTextBox.Text);
