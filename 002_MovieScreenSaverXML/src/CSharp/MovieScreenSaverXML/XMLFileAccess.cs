@@ -157,9 +157,6 @@ namespace MovieScreenSaverXML
 		public void write(int index, GroupBox gb, bool OnOffFlag)
 		{
 			
-			//GroupBoxのControlの数
-			int i = 0;
-
 			//スクリーンセーバーのオン、オフ
 			string strOnOffFlag  = OnOffFlag.ToString();
 
@@ -184,20 +181,17 @@ namespace MovieScreenSaverXML
 					TextBox tempTextBox = (TextBox)myControl;		
 					if(tempTextBox.Name.Length > 5 && tempTextBox.Name.Substring(0, 5) == "speed"){
 						try{
-							int.Parse(tempTextBox.Text);
 							int temp = Math.Abs(int.Parse(tempTextBox.Text));
 							strSpeed = temp.ToString();
-						}catch(FormatException e){
+						}catch(FormatException){
 							strSpeed = "50";
 						}
 					}else if(tempTextBox.Name.Length > 7 && tempTextBox.Name.Substring(0, 7) == "bgColor"){
-						tempTextBox.BackColor.ToArgb();
 						strBgColor = tempTextBox.BackColor.R.ToString();
 						strBgColor += "," + tempTextBox.BackColor.G.ToString();
 						strBgColor += "," + tempTextBox.BackColor.B.ToString();
 						strBgColor += "," + tempTextBox.BackColor.A.ToString();
 					}else if(tempTextBox.Name.Length > 9 && tempTextBox.Name.Substring(0, 9) == "fontColor"){
-						tempTextBox.BackColor.ToArgb();
 						strFontColor = tempTextBox.BackColor.R.ToString();
 						strFontColor += "," + tempTextBox.BackColor.G.ToString();
 						strFontColor += "," + tempTextBox.BackColor.B.ToString();
@@ -208,17 +202,16 @@ namespace MovieScreenSaverXML
 						try{
 							int temp = Math.Abs((int)double.Parse(tempTextBox.Text));
 							strFontSize = temp.ToString();
-						}catch(FormatException e){
+						}catch(FormatException){
 							strFontSize = "11";
 						}
 					}else if(tempTextBox.Name.Length > 8 && tempTextBox.Name.Substring(0, 8) == "fontName"){
 						strFontName = tempTextBox.Text;
 					}else if(tempTextBox.Name.Length > 6 && tempTextBox.Name.Substring(0, 6) == "volume"){
 						try{
-							int.Parse(tempTextBox.Text);
 							int temp = Math.Abs(int.Parse(tempTextBox.Text));
 							strVolume = temp.ToString();
-						}catch(FormatException e){
+						}catch(FormatException){
 							strVolume =  "0";
 						}
 					}else if(tempTextBox.Name.Length > 6 && tempTextBox.Name.Substring(0, 6) == "endSec"){
@@ -227,7 +220,7 @@ namespace MovieScreenSaverXML
 						try{
 							int temp = Math.Abs(int.Parse(tempTextBox.Text)) *60 + Math.Abs(int.Parse(strEndSec));
 							strEndSec = temp.ToString();
-						}catch(FormatException e){
+						}catch(FormatException){
 							strEndSec =  "0";
 						}
 					}else if(tempTextBox.Name.Length > 8 && tempTextBox.Name.Substring(0, 8) == "startSec"){
@@ -236,7 +229,7 @@ namespace MovieScreenSaverXML
 						try{
 							int temp = Math.Abs(int.Parse(tempTextBox.Text)) *60 + Math.Abs(int.Parse(strStartSec));
 							strStartSec = temp.ToString();
-						}catch(FormatException e){
+						}catch(FormatException){
 							strStartSec = "0";
 						}
 					}else if(tempTextBox.Name.Length > 11 && tempTextBox.Name.Substring(0, 11) == "picturePath"){
@@ -246,7 +239,6 @@ namespace MovieScreenSaverXML
 					}else if(tempTextBox.Name.Length > 9 && tempTextBox.Name.Substring(0, 9) == "videoPath"){
 						strVideoPath =  tempTextBox.Text;
 					}
-					i++;
 				}
 			}
 			
