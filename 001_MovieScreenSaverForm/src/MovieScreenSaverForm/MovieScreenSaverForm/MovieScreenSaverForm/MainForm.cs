@@ -291,7 +291,7 @@ namespace MovieScreenSaverForm
             startLabel[videoCnt].Location = new System.Drawing.Point(8, FunctionLine);
 
             startMin[videoCnt] = new System.Windows.Forms.TextBox();
-            startMin[videoCnt].Name = "startMin " + videoCnt.ToString();
+            startMin[videoCnt].Name = "startMin" + videoCnt.ToString();
             startMin[videoCnt].Text = "0";
             startMin[videoCnt].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             startMin[videoCnt].Width = 34;
@@ -299,7 +299,7 @@ namespace MovieScreenSaverForm
             startMin[videoCnt].Location = new System.Drawing.Point(startLabel[videoCnt].Location.X + startLabel[videoCnt].Width, startLabel[videoCnt].Location.Y - 4);
 
             startSec[videoCnt] = new System.Windows.Forms.TextBox();
-            startSec[videoCnt].Name = "startSec  " + videoCnt.ToString();
+            startSec[videoCnt].Name = "startSec" + videoCnt.ToString();
             startSec[videoCnt].Text = "0";
             startSec[videoCnt].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             startSec[videoCnt].Width = 34;
@@ -313,7 +313,7 @@ namespace MovieScreenSaverForm
             endLabel[videoCnt].Location = new System.Drawing.Point(startSec[videoCnt].Location.X + startSec[videoCnt].Width + 5, FunctionLine);
 
             endMin[videoCnt] = new System.Windows.Forms.TextBox();
-            endMin[videoCnt].Name = "endMin   " + videoCnt.ToString();
+            endMin[videoCnt].Name = "endMin" + videoCnt.ToString();
             endMin[videoCnt].Text = "0";
             endMin[videoCnt].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             endMin[videoCnt].Width = 34;
@@ -321,7 +321,7 @@ namespace MovieScreenSaverForm
             endMin[videoCnt].Location = new System.Drawing.Point(endLabel[videoCnt].Location.X + endLabel[videoCnt].Width, FunctionLine - 4);
 
             endSec[videoCnt] = new System.Windows.Forms.TextBox();
-            endSec[videoCnt].Name = "endSec    " + videoCnt.ToString();
+            endSec[videoCnt].Name = "endSec" + videoCnt.ToString();
             endSec[videoCnt].Text = "0";
             endSec[videoCnt].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             endSec[videoCnt].Width = 34;
@@ -335,7 +335,7 @@ namespace MovieScreenSaverForm
             volumeLabel[videoCnt].Location = new System.Drawing.Point(endSec[videoCnt].Location.X + endSec[videoCnt].Width + 5, FunctionLine);
 
             volume[videoCnt] = new System.Windows.Forms.TextBox();
-            volume[videoCnt].Name = "volume    " + videoCnt.ToString();
+            volume[videoCnt].Name = "volume" + videoCnt.ToString();
             volume[videoCnt].Text = "0";
             volume[videoCnt].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             volume[videoCnt].Width = 34;
@@ -349,7 +349,7 @@ namespace MovieScreenSaverForm
             speedLabel[videoCnt].Location = new System.Drawing.Point(volume[videoCnt].Location.X + volume[videoCnt].Width + 5, FunctionLine);
 
             speed[videoCnt] = new System.Windows.Forms.TextBox();
-            speed[videoCnt].Name = "speed     " + videoCnt.ToString();
+            speed[videoCnt].Name = "speed" + videoCnt.ToString();
             speed[videoCnt].Text = "50";
             speed[videoCnt].TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             speed[videoCnt].Width = 36;
