@@ -551,8 +551,8 @@ namespace MovieScreenSaverForm
         /// <param name="e"></param>
         private void groupboxClick(object sender,EventArgs e)
         {
-            GroupBox txt = (GroupBox)sender;
-            checkIndex = int.Parse(txt.Name.Substring(5));
+            GroupBox gb = (GroupBox)sender;
+            checkIndex = int.Parse(gb.Name.Substring(5));
         }
 
         /// <summary>
